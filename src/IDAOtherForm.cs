@@ -137,14 +137,11 @@ namespace ARM360.Extensions.IDA
       {
         // Any exception in this method is swallowed by the empty catch. Controls not yet reached
         // keep whatever state they already had.
-        string et = eventType.ToLower();
+        // A null event type (first constructor) gets the default layout, like an empty one.
+        string et = (eventType ?? "").ToLower();
         // Only Flood deals with flood depth
         switch(et)
         {
-          case "flood":
-            // do nothing
-            break;
-
           case "fire":
             eventTypeDescriptionLabel.Text = "Fire Type:";
             WaterLevelbl.Visible = false;
@@ -175,8 +172,8 @@ namespace ARM360.Extensions.IDA
             eventTypeDescriptionComboBox.Visible = true;
             break;
 
-          // Any unrecognised event type is laid out like flood: flood controls shown, event
-          // description hidden.
+          // Flood and any unrecognised event type get the flood layout: flood controls shown,
+          // event description hidden.
           default:
             WaterLevelbl.Visible = true;
             FloodDamageComboBox.Visible = true;

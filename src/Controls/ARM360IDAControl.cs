@@ -275,9 +275,9 @@ namespace ARM360.Extensions.IDA.Controls
             {
                 try
                 {
-                    // Same cast behaviour as ResetToolStatus. The name match ignores case and
-                    // surrounding spaces, and only the first matching button is changed.
-                    ToolStripButton btn = btns[i] as ToolStripButton;
+                    // The name match ignores case and surrounding spaces, and only the first
+                    // matching button is changed.
+                    ToolStripItem btn = btns[i];
                     if (btn.Name.Trim().ToLower() == controlName.Trim().ToLower())
                     {
                         btn.Enabled = enabled;
@@ -673,6 +673,19 @@ namespace ARM360.Extensions.IDA.Controls
 
             try
             {
+                switch (SelectedIDAType)
+                {
+                    case "Residential":
+                        SelectedLayerName = IDAResidentialLayerName;
+                        break;
+                    case "Commercial":
+                        SelectedLayerName = IDACommercialLayerName;
+                        break;
+                    case "Other":
+                        SelectedLayerName = IDAOtherLayerName;
+                        break;
+                }
+
                 // Allow GPS Location
                 if (MessengerClass.UseGPSLocation && !SelectedDamageLevel.Equals("area"))
                 {
@@ -690,18 +703,6 @@ namespace ARM360.Extensions.IDA.Controls
                 else
                 {
                     _map.MapAction = new ESRI.ArcGIS.Mobile.WinForms.AddVertexSketchTool();
-                    switch (SelectedIDAType)
-                    {
-                        case "Residential":
-                            SelectedLayerName = IDAResidentialLayerName;
-                            break;
-                        case "Commercial":
-                            SelectedLayerName = IDACommercialLayerName;
-                            break;
-                        case "Other":
-                            SelectedLayerName = IDAOtherLayerName;
-                            break;
-                    }
 
                     // SelectedLayerName holds a configuration key, not the layer name itself.
                     // GetStringProperty turns it into the map layer name.
@@ -1347,10 +1348,10 @@ namespace ARM360.Extensions.IDA.Controls
             double multiplier = 0;
             string improvedValue = _configurationHelper.GetRowValue(dr, dr.Table.TableName, InitialDamageToBusinessLayerDetails.ImprovedValueFieldName).ToString();
 
-            // The multiplier here follows SelectedDamageLevel, not the level chosen in the form.
+            // As in SaveIDAResidential, the loss uses the level selected in the form.
             for (int i = 0; i < _arm360Config.GeneralARM360Config.IDAMultipliers.Length; i++)
             {
-                if (_arm360Config.GeneralARM360Config.IDAMultipliers[i].Category.Equals(SelectedDamageLevel))
+                if (_arm360Config.GeneralARM360Config.IDAMultipliers[i].Category.Equals(idaform.DamageLevelComboBox.Text))
                 {
                     multiplier = _arm360Config.GeneralARM360Config.IDAMultipliers[i].Value;
                     break;
@@ -1382,7 +1383,7 @@ namespace ARM360.Extensions.IDA.Controls
             }
             _configurationHelper.SetRowValue(ref dr, idaform.CommentsTextBox.Text, dr.Table.TableName, InitialDamageToBusinessLayerDetails.CommentsFieldName);
             _configurationHelper.SetRowValue(ref dr, idaform.txtPhotos.Text, dr.Table.TableName, InitialDamageToBusinessLayerDetails.PhotoNamesFieldName);
-            if (!String.IsNullOrEmpty(improvedValue)) _configurationHelper.SetRowValue(ref dr, improvedValue, dr.Table.TableName, InitialDamageToBusinessLayerDetails.EstimatedLossFieldName);
+            if (!String.IsNullOrEmpty(improvedValue)) _configurationHelper.SetRowValue(ref dr, multiplier * Convert.ToDouble(improvedValue), dr.Table.TableName, InitialDamageToBusinessLayerDetails.EstimatedLossFieldName);
             ARM360.Core.DataHelpersClass.SaveData(dr as ESRI.ArcGIS.Mobile.FeatureCaching.FeatureDataRow);
         }
 
