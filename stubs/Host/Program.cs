@@ -61,6 +61,8 @@ namespace Host
             }
             Controls.AddRange(new Control[] { _map, content, toolbar });
             FormClosing += (s, e) => _extension.Shutdown();
+            // Mono leaves the owner disabled when a dialog ends by Hide(), as the IDA forms do.
+            Application.Idle += (s, e) => { if (!Enabled && !Application.OpenForms.Cast<Form>().Any(f => f.Visible && f.Modal)) Enabled = true; };
 
             foreach (var arg in args)
             {
