@@ -33,6 +33,7 @@ namespace ARM360.Extensions.IDA.Tests
         private readonly string _cachePath = Path.GetTempFileName();
         private readonly Queue<KeyValuePair<Func<Form, bool>, Action<Form>>> _expected = new Queue<KeyValuePair<Func<Form, bool>, Action<Form>>>();
         private readonly Timer _timer = new Timer { Interval = 20 };
+        private readonly List<MobileCache> _caches;
         private readonly Dictionary<string, string> _savedFiles = new Dictionary<string, string>();
         public readonly List<string> Messages = new List<string>();
         public readonly List<Form> Seen = new List<Form>();
@@ -53,7 +54,8 @@ namespace ARM360.Extensions.IDA.Tests
             var host = (ARM360.Interfaces.IARM360Actions)Control;
             host.LicenseType = ARM360.Core.LicenseClass.LicenseType;
             host.Map = Map;
-            host.MobileCaches = new List<MobileCache> { new MobileCache(_cachePath) };
+            _caches = new List<MobileCache> { new MobileCache(_cachePath) };
+            host.MobileCaches = _caches;
             host.Initialize(new ARM360.Interfaces.ExtensionConfiguration().GetConfiguration("ARM360.Extensions.ApplicationConfiguration.config"));
         }
 
@@ -135,6 +137,12 @@ namespace ARM360.Extensions.IDA.Tests
         public void Pick(string type, string item)
         {
             Button(type).DropDownItems.OfType<ToolStripMenuItem>().First(i => i.Text == item).PerformClick();
+        }
+
+        /// <summary>A layer of the cache that the extension was given.</summary>
+        public FeatureSource Layer(string name)
+        {
+            return ARM360.Core.MapHelpers.GetFeatureLayerFromMap(_caches, name);
         }
 
         /// <summary>The saved rows of a layer, read back from the cache file.</summary>
