@@ -33,15 +33,9 @@ namespace ARM360.Extensions.IDA
       MessageLabel.Text = string.Format("The selected area holds {0} {1}. Add {2} {3} assessments for all of them at this damage level:",
         count, count == 1 ? "address" : "addresses", idaType, assessment);
 
-      foreach (ARM360.Core.ComboBoxItemClass level in levels)
-      {
-        if (level != null)
-          LevelComboBox.Items.Add(level);
-      }
+      LevelComboBox.Items.AddRange(levels.ToArray());
       if (LevelComboBox.Items.Count > 0)
         LevelComboBox.SelectedIndex = 0;
-      // The caller uses the selected level, so there is nothing to continue with without one.
-      Continue.Enabled = LevelComboBox.Items.Count > 0;
     }
 
     private void Continue_Click(object sender, EventArgs e)

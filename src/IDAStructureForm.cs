@@ -233,21 +233,21 @@ namespace ARM360.Extensions.IDA
 
     private static bool IsRequired(string setting)
     {
-      return setting != null && setting.Trim().ToLower() == "required";
+      return setting.Trim().ToLower() == "required";
     }
 
     /// <summary>
     /// Checks the event fields against the housing "required" settings. Returns false and lists
-    /// the missing fields in a message box when any is empty. A missing setting is not required.
+    /// the missing fields in a message box when any is empty.
     /// </summary>
     private bool ValidateData()
     {
-      var damageConfig = _arm360Config?.HousingConfig?.GeneralDamageConfig;
+      var damageConfig = _arm360Config.HousingConfig.GeneralDamageConfig;
       List<string> errors = new List<string>();
 
       if (eventType == "flood")
       {
-        if (damageConfig != null && IsRequired(damageConfig.WaterInStructure) && FloodDamageComboBox.Text.Trim().Length == 0)
+        if (IsRequired(damageConfig.WaterInStructure) && FloodDamageComboBox.Text.Trim().Length == 0)
           errors.Add("Is (was) there water in the structure");
 
         // Water level is required whenever the answer is "yes", whatever the configuration says.
@@ -257,7 +257,7 @@ namespace ARM360.Extensions.IDA
       else if (EventTypeName() != null)
       {
         // Hazmat and collapsed reuse the FireDescription setting.
-        if (damageConfig != null && IsRequired(damageConfig.FireDescription) && eventTypeDescriptionComboBox.Text.Trim().Length == 0)
+        if (IsRequired(damageConfig.FireDescription) && eventTypeDescriptionComboBox.Text.Trim().Length == 0)
           errors.Add(EventTypeName() + " Type needed");
       }
 

@@ -21,7 +21,7 @@ namespace ARM360.Extensions.IDA
 
     /// <summary>
     /// Shows title (also as the window text), message under it and value within min..max, then
-    /// paints at once, since the caller keeps the UI thread busy. value is kept within the range.
+    /// paints at once, since the caller keeps the UI thread busy.
     /// </summary>
     public void Update(int min, int max, int value, string message, string title)
     {
@@ -29,8 +29,8 @@ namespace ARM360.Extensions.IDA
       TitleLabel.Text = title;
       MessageLabel.Text = message;
       Progress.Minimum = min;
-      Progress.Maximum = Math.Max(min, max);
-      Progress.Value = Math.Max(Progress.Minimum, Math.Min(Progress.Maximum, value));
+      Progress.Maximum = max;
+      Progress.Value = value;
       this.Refresh();
     }
 

@@ -46,7 +46,6 @@ namespace ESRI.ArcGIS.Mobile.FeatureCaching
         public string Name { get; private set; }
         public GeometryType GeometryType { get; private set; }
         public Geometry FullExtent { get; private set; }
-        public MobileCache MobileCache { get { return _cache; } }
 
         /// <summary>The coded values (code, name) of a field.</summary>
         public List<KeyValuePair<string, string>> GetDomain(string field)
@@ -109,11 +108,10 @@ namespace ESRI.ArcGIS.Mobile.FeatureCaching
         public QueryFilter(Geometry geometry, GeometricRelationshipType relationship)
         {
             Geometry = geometry;
-            Relationship = relationship;
         }
 
+        /// <summary>The only relationship asked for is Contains.</summary>
         public Geometry Geometry { get; private set; }
-        public GeometricRelationshipType Relationship { get; private set; }
     }
 
     public class FeatureDataTable : DataTable
