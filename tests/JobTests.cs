@@ -169,7 +169,13 @@ namespace ARM360.Extensions.IDA.Tests
             using (var h = new Harness())
             {
                 h.Pick(type, "Major");
-                h.Expect<Form>(AnswerOK);
+                h.Expect<Form>(f =>
+                {
+                    dynamic form = f;
+                    form.StatusComboBox.SelectedIndex = 1;
+                    if (f is IDAOtherForm) form.UseTypeComboBox.SelectedIndex = 0;
+                    Harness.Click(f, "OK");
+                });
                 h.Map.Tap(x, y);
                 string status = null, level = null;
                 h.Expect<Form>(f =>
@@ -183,9 +189,9 @@ namespace ARM360.Extensions.IDA.Tests
                 });
                 var saved = h.Layer("IDA_" + type).GetDataTable().Rows.Cast<ESRI.ArcGIS.Mobile.FeatureCaching.FeatureDataRow>().Single();
                 ((IARM360Actions)h.Control).EditFeature(saved);
-                Assert.Equal(new[] { "New", "Major" }, new[] { status, level });
+                Assert.Equal(new[] { "Reviewed", "Major" }, new[] { status, level });
                 var row = h.Saved("IDA_" + type).Single();
-                Assert.Equal(new object[] { "Minor", "Edited", 0.25 * value }, new[] { row["DamageLevel"], row["Comments"], row["EstimatedLoss"] });
+                Assert.Equal(new object[] { "R", "Minor", "Edited", 0.25 * value }, new[] { row["Status"], row["DamageLevel"], row["Comments"], row["EstimatedLoss"] });
             }
         }
 

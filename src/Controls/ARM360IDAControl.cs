@@ -1361,7 +1361,7 @@ namespace ARM360.Extensions.IDA.Controls
             // status and abbrev are overwritten by each SelectedDomainValues call, so each value
             // is used right after its own call.
             ARM360.Core.DomainHelpersClass.SelectedDomainValues(idaform.StatusComboBox, ref status, ref abbrev);
-            if (idaform.StatusComboBox.Text != "") _configurationHelper.SetRowValue(ref dr, idaform.StatusComboBox.Text, Configuration.GetStringProperty(SelectedLayerName), InitialDamageToBusinessLayerDetails.StatusFieldName);
+            if (idaform.StatusComboBox.Text != "") _configurationHelper.SetRowValue(ref dr, abbrev, Configuration.GetStringProperty(SelectedLayerName), InitialDamageToBusinessLayerDetails.StatusFieldName);
             _configurationHelper.SetRowValue(ref dr, idaform.BusinessNameTextBox.Text, dr.Table.TableName, InitialDamageToBusinessLayerDetails.BusinessNameFieldName);
             _configurationHelper.SetRowValue(ref dr, idaform.AddressTextBox.Text, dr.Table.TableName, InitialDamageToBusinessLayerDetails.PropAddressFieldName);
             ARM360.Core.DomainHelpersClass.SelectedDomainValues(idaform.DamageLevelComboBox, ref status, ref abbrev);
