@@ -73,13 +73,16 @@ namespace ARM360.Extensions.IDA.Tests
             using (var h = new Harness())
             {
                 h.Pick("Residential", "Minor");
+                h.Expect<NoPropertyInfo>(f => Harness.Click(f, "No"));
+                h.Map.Tap(700, 550);
+                Assert.Empty(h.Saved("IDA_Residential"));
                 h.Expect<NoPropertyInfo>(f => { f.NoMessage.Checked = true; Harness.Click(f, "Yes"); });
                 h.Expect<IDAResidentialForm>(f => Harness.Click(f, "Cancel"));
                 h.Map.Tap(700, 500);
                 Assert.True(h.AllAnswered);
                 h.Expect<IDAResidentialForm>(f => Harness.Click(f, "Cancel"));
                 h.Map.Tap(700, 450);
-                Assert.Equal(1, h.Seen.OfType<NoPropertyInfo>().Count());
+                Assert.Equal(2, h.Seen.OfType<NoPropertyInfo>().Count());
                 Assert.Empty(h.Saved("IDA_Residential"));
             }
         }

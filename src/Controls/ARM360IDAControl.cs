@@ -954,8 +954,8 @@ namespace ARM360.Extensions.IDA.Controls
                 else
                 {
                     // Ticking the box in the dialog sets NoMessage, which suppresses this dialog
-                    // for the rest of the control's life. Declining returns before metadata is
-                    // written, but the row stays in the table.
+                    // for the rest of the control's life. Declining removes the row and returns
+                    // before metadata is written, so nothing is stored for it.
                     if (!NoMessage && !addMultiple)
                     {
                         NoPropertyInfo failMessage = new NoPropertyInfo();
@@ -963,6 +963,7 @@ namespace ARM360.Extensions.IDA.Controls
                         NoMessage = failMessage.NoMessage.Checked;
                         if (!failMessage.dlgResult)
                         {
+                            fdt.Rows.Remove(newFeature);
                             return;
                         }
                     }
