@@ -460,15 +460,10 @@ namespace ARM360.Extensions.IDA
         // entered before allowing the structure to close
         if (FloodLevelTextBox.Text != "")
         {
-          // Here every character must be a digit: "12" passes, while "-1" and "2.5" fail and the
-          // form stays open.
+          // The same check as the depth box's focus check: "12" and "2.5" pass, while "-1" and
+          // "1.2.3" fail and the form stays open.
           string level = FloodLevelTextBox.Text;
-          bool n = true;
-          foreach (char c in level)
-          {
-            if (!char.IsDigit(c))
-              n = false;
-          }
+          bool n = CheckDouble(level);
           if (!n)
           {
             status = 1;
@@ -543,6 +538,7 @@ namespace ARM360.Extensions.IDA
       if(_allowTakingPhotos)
         frmPhotoCapture.ShowDialog();
       this.txtPhotos.Text = frmPhotoCapture.Photos;
+      frmPhotoCapture.Dispose();
     }
 
     private void button1_Click(object sender, System.EventArgs e)
@@ -561,6 +557,7 @@ namespace ARM360.Extensions.IDA
         viewer.ShowDialog();
 
         this.txtPhotos.Text = viewer.Photos();
+        viewer.Dispose();
         // reset the photos
       }
     }

@@ -276,16 +276,13 @@ namespace ARM360.Extensions.IDA
       if (!ValidateData())
         return;
 
-      // Every character must be a digit: "12" passes, while "-1" and "2.5" fail and the form
-      // stays open.
-      foreach (char c in FloodLevelTextBox.Text)
+      // The same check as the depth box's focus check: "12" and "2.5" pass, while "-1" and
+      // "1.2.3" fail and the form stays open.
+      if (FloodLevelTextBox.Text != "" && !CheckDouble(FloodLevelTextBox.Text))
       {
-        if (!char.IsDigit(c))
-        {
-          MessageBox.Show("Water level must be a number", "Error",
-            MessageBoxButtons.OK, MessageBoxIcon.Error);
-          return;
-        }
+        MessageBox.Show("Water level must be a number", "Error",
+          MessageBoxButtons.OK, MessageBoxIcon.Error);
+        return;
       }
 
       return_value = 1;
@@ -325,6 +322,7 @@ namespace ARM360.Extensions.IDA
       if (_allowTakingPhotos)
         frmPhotoCapture.ShowDialog();
       this.txtPhotos.Text = frmPhotoCapture.Photos;
+      frmPhotoCapture.Dispose();
     }
 
     private void ViewPhotosButton_Click(object sender, EventArgs e)
@@ -338,6 +336,7 @@ namespace ARM360.Extensions.IDA
         PreviewPhotoForm viewer = new PreviewPhotoForm(this.txtPhotos.Text.Split(','), true);
         viewer.ShowDialog();
         this.txtPhotos.Text = viewer.Photos();
+        viewer.Dispose();
       }
     }
 

@@ -134,7 +134,7 @@ namespace ARM360.Extensions.IDA.Tests
                 f.FloodDamageComboBox.SelectedIndex = 0;
                 Harness.Click(f, "OK");
                 badDepth = f.FloodDamageComboBox.Text + " " + TypeAndLeave(f.FloodLevelTextBox, f.CommentsTextBox, "1.2.3");
-                f.FloodLevelTextBox.Text = "12";
+                f.FloodLevelTextBox.Text = "2.5";
                 Harness.Click(f, "OK");
                 accepted = f.return_value + " " + f.Visible;
             });
@@ -180,10 +180,11 @@ namespace ARM360.Extensions.IDA.Tests
                 Harness.Click(f, "OK");
                 f.FloodDamageComboBox.SelectedIndex = 0;
                 Harness.Click(f, "OK");
-                // The focus check takes a decimal, the OK check only whole numbers.
+                // The focus check and the OK check both take a decimal and refuse a second dot.
                 decimals = TypeAndLeave(f.FloodLevelTextBox, f.CommentsTextBox, "2.5");
+                f.FloodLevelTextBox.Text = "2.5.1";
                 Harness.Click(f, "OK");
-                f.FloodLevelTextBox.Text = "3";
+                f.FloodLevelTextBox.Text = "2.5";
                 Harness.Click(f, "OK");
                 accepted = f.return_value + " " + f.Visible;
             });

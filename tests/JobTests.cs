@@ -150,7 +150,7 @@ namespace ARM360.Extensions.IDA.Tests
                     f.StatusComboBox.SelectedIndex = 1;
                     f.DamageLevelComboBox.Text = "Minor";
                     f.FloodDamageComboBox.SelectedIndex = 0;
-                    f.FloodLevelTextBox.Text = "3";
+                    f.FloodLevelTextBox.Text = "2.5";
                     f.CommentsTextBox.Text = "Roof gone";
                     Harness.Click(f, "OK");
                 });
@@ -158,7 +158,7 @@ namespace ARM360.Extensions.IDA.Tests
                 h.Expect<IDAResidentialForm>(f => Harness.Click(f, "Cancel"));
                 h.Map.Tap(222, 101);
                 var row = h.Saved("IDA_Residential").Single();
-                Assert.Equal(new object[] { "R", "Minor", "Y", 3.0, "Roof gone", 50000.0 },
+                Assert.Equal(new object[] { "R", "Minor", "Y", 2.5, "Roof gone", 50000.0 },
                     new[] { row["Status"], row["DamageLevel"], row["FloodDescription"], row["FloodDepth"], row["Comments"], row["EstimatedLoss"] });
             }
         }

@@ -1016,7 +1016,7 @@ namespace ARM360.Extensions.IDA.Controls
                 idaform.AddressTextBox.Text = _configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToHousingLayerDetails.PropAddressFieldName).ToString();
                 idaform.DamageLevelComboBox.Text = _configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToHousingLayerDetails.DamageLevelFieldName).ToString();
                 idaform.StatusComboBox.Text = _configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToHousingLayerDetails.StatusFieldName).ToString();
-                if (!_configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, "FloodDepth").ToString().Equals(0)) idaform.FloodLevelTextBox.Text = (_configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToHousingLayerDetails.FloodDepthFieldName)).ToString();
+                if (!_configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToHousingLayerDetails.FloodDepthFieldName).ToString().Equals("0")) idaform.FloodLevelTextBox.Text = (_configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToHousingLayerDetails.FloodDepthFieldName)).ToString();
                 idaform.CommentsTextBox.Text = _configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToHousingLayerDetails.CommentsFieldName).ToString();
                 idaform.txtPhotos.Text = _configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToHousingLayerDetails.PhotoNamesFieldName).ToString();
                 idaform.ShowDialog(this);
@@ -1025,8 +1025,10 @@ namespace ARM360.Extensions.IDA.Controls
                 if (idaform.return_value == 1)
                 {
                     SaveIDAResidential(idaform, newFeature);
+                    idaform.Dispose();
                     return true;
                 }
+                idaform.Dispose();
             }
             else if (featureLayer.Name.Equals(Configuration.GetStringProperty(IDACommercialLayerName)))
             {
@@ -1052,15 +1054,17 @@ namespace ARM360.Extensions.IDA.Controls
                 idaform.AddressTextBox.Text = _configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToBusinessLayerDetails.PropAddressFieldName).ToString();
                 idaform.DamageLevelComboBox.Text = _configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToBusinessLayerDetails.DamageLevelFieldName).ToString();
                 idaform.StatusComboBox.Text = _configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToBusinessLayerDetails.StatusFieldName).ToString();
-                if (!_configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, "FloodDepth").ToString().Equals(0)) idaform.FloodLevelTextBox.Text = (_configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToBusinessLayerDetails.FloodDepthFieldName)).ToString();
+                if (!_configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToBusinessLayerDetails.FloodDepthFieldName).ToString().Equals("0")) idaform.FloodLevelTextBox.Text = (_configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToBusinessLayerDetails.FloodDepthFieldName)).ToString();
                 idaform.CommentsTextBox.Text = _configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToBusinessLayerDetails.CommentsFieldName).ToString();
                 idaform.txtPhotos.Text = _configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToBusinessLayerDetails.PhotoNamesFieldName).ToString();
                 idaform.ShowDialog(this);
                 if (idaform.return_value == 1)
                 {
                     SaveIDACommercial(idaform, newFeature);
+                    idaform.Dispose();
                     return true;
                 }
+                idaform.Dispose();
             }
             else if (featureLayer.Name.Equals(Configuration.GetStringProperty(IDAOtherLayerName)))
             {
@@ -1084,15 +1088,17 @@ namespace ARM360.Extensions.IDA.Controls
                 idaform.StatusComboBox.Text = _configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToOtherLayerDetails.StatusFieldName).ToString();
                 idaform.AddressTextBox.Text = _configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToOtherLayerDetails.PropAddressFieldName).ToString();
                 idaform.DamageLevelComboBox.Text = _configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToOtherLayerDetails.DamageLevelFieldName).ToString();
-                if (!_configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToOtherLayerDetails.FloodDepthFieldName).ToString().Equals(0)) idaform.FloodLevelTextBox.Text = (_configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToOtherLayerDetails.FloodDepthFieldName)).ToString();
+                if (!_configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToOtherLayerDetails.FloodDepthFieldName).ToString().Equals("0")) idaform.FloodLevelTextBox.Text = (_configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToOtherLayerDetails.FloodDepthFieldName)).ToString();
                 idaform.CommentsTextBox.Text = _configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToOtherLayerDetails.CommentsFieldName).ToString();
                 idaform.txtPhotos.Text = _configurationHelper.GetRowValue(newFeature, newFeature.Table.TableName, InitialDamageToOtherLayerDetails.PhotoNamesFieldName).ToString();
                 idaform.ShowDialog(this);
                 if (idaform.return_value == 1)
                 {
                     SaveIDAOther(idaform, newFeature);
+                    idaform.Dispose();
                     return true;
                 }
+                idaform.Dispose();
             }
             // Layers other than the three IDA layers get no form and return false, so the caller
             // removes the row.
@@ -1532,6 +1538,7 @@ namespace ARM360.Extensions.IDA.Controls
             {
                 HandleException(ex);
             }
+            idaform.Dispose();
         }
 
         private void EditIDACommercial(DataRow dr)
@@ -1586,6 +1593,7 @@ namespace ARM360.Extensions.IDA.Controls
             {
                 HandleException(ex);
             }
+            idaform.Dispose();
         }
 
         private void EditIDAOther(DataRow dr)
@@ -1637,6 +1645,7 @@ namespace ARM360.Extensions.IDA.Controls
             {
                 HandleException(ex);
             }
+            idaform.Dispose();
         }
 
 
