@@ -60,10 +60,10 @@ namespace ARM360.Extensions.IDA
 		private ESRI.ArcGIS.Mobile.FeatureCaching.FeatureSource _layer;
     private ESRI.ArcGIS.Mobile.FeatureCaching.FeatureDataRow _feature = null;
     private System.Windows.Forms.Button OK;
-    private System.Windows.Forms.Label Str_label;
+    private System.Windows.Forms.Label DamageLevelLabel;
     public System.Windows.Forms.ComboBox DamageLevelComboBox;
     public System.Windows.Forms.TextBox FloodLevelTextBox;
-    private System.Windows.Forms.Label WaterLevelbl;
+    private System.Windows.Forms.Label DepthLabel;
     public System.Windows.Forms.TextBox AddressTextBox;
     internal System.Windows.Forms.Label label13;
     public System.Windows.Forms.TextBox StructureNameTextBox;
@@ -74,12 +74,12 @@ namespace ARM360.Extensions.IDA
     public System.Windows.Forms.TextBox txtPhotos;
     public System.Windows.Forms.ComboBox UseTypeComboBox;
     private System.Windows.Forms.Label label3;
-    private System.Windows.Forms.Button button1;
+    private System.Windows.Forms.Button ViewPhotosButton;
     public System.Windows.Forms.ComboBox StatusComboBox;
     private System.Windows.Forms.Label Status_label;
     public System.Windows.Forms.TextBox CommentsTextBox;
     public System.Windows.Forms.ComboBox FloodDamageComboBox;
-    private System.Windows.Forms.Label label5;
+    private System.Windows.Forms.Label FloodDamageLabel;
 
     private System.Windows.Forms.Label eventTypeDescriptionLabel;
     public System.Windows.Forms.ComboBox eventTypeDescriptionComboBox;
@@ -144,9 +144,9 @@ namespace ARM360.Extensions.IDA
         {
           case "fire":
             eventTypeDescriptionLabel.Text = "Fire Type:";
-            WaterLevelbl.Visible = false;
+            DepthLabel.Visible = false;
             FloodDamageComboBox.Visible = false;
-            label5.Visible = false;
+            FloodDamageLabel.Visible = false;
             FloodLevelTextBox.Visible = false;
             eventTypeDescriptionLabel.Visible = true;
             eventTypeDescriptionComboBox.Visible = true;
@@ -154,9 +154,9 @@ namespace ARM360.Extensions.IDA
 
           case "hazmat":
             eventTypeDescriptionLabel.Text = "HazMat Type:";
-            WaterLevelbl.Visible = false;
+            DepthLabel.Visible = false;
             FloodDamageComboBox.Visible = false;
-            label5.Visible = false;
+            FloodDamageLabel.Visible = false;
             FloodLevelTextBox.Visible = false;
             eventTypeDescriptionLabel.Visible = true;
             eventTypeDescriptionComboBox.Visible = true;
@@ -164,9 +164,9 @@ namespace ARM360.Extensions.IDA
 
            case "collapsed":
             eventTypeDescriptionLabel.Text = "Collapsed Type:";
-            WaterLevelbl.Visible = false;
+            DepthLabel.Visible = false;
             FloodDamageComboBox.Visible = false;
-            label5.Visible = false;
+            FloodDamageLabel.Visible = false;
             FloodLevelTextBox.Visible = false;
             eventTypeDescriptionLabel.Visible = true;
             eventTypeDescriptionComboBox.Visible = true;
@@ -175,9 +175,9 @@ namespace ARM360.Extensions.IDA
           // Flood and any unrecognised event type get the flood layout: flood controls shown,
           // event description hidden.
           default:
-            WaterLevelbl.Visible = true;
+            DepthLabel.Visible = true;
             FloodDamageComboBox.Visible = true;
-            label5.Visible = true;
+            FloodDamageLabel.Visible = true;
             FloodLevelTextBox.Visible = true;
             eventTypeDescriptionLabel.Visible = false;
             eventTypeDescriptionComboBox.Visible = false;
@@ -225,7 +225,7 @@ namespace ARM360.Extensions.IDA
         if (LicenseClass.LicenseType == ARM360.Interfaces.ARM360LicenseClass.APP_LICENSE_TYPE.DEMO)
         {
           txtPhotos.Enabled = false;
-          button1.Enabled = false;
+          ViewPhotosButton.Enabled = false;
           LinkPhotosButton.Enabled = false;
         }
       }
@@ -399,11 +399,11 @@ namespace ARM360.Extensions.IDA
       switch (this._regionalSetting)
       {
         case "usa":
-          this.WaterLevelbl.Text = "Depth (ft):";
+          this.DepthLabel.Text = "Depth (ft):";
           break;
 
         case "mfb":
-          this.WaterLevelbl.Text = "Depth (m):";
+          this.DepthLabel.Text = "Depth (m):";
           break;
 
         default:
@@ -487,7 +487,7 @@ namespace ARM360.Extensions.IDA
     /// <summary>
     /// Cancels every close request, including Alt+F4, so the form can only be hidden.
     /// </summary>
-    private void Formm_FormClosing(object sender, FormClosingEventArgs e)
+    private void IDAOtherForm_FormClosing(object sender, FormClosingEventArgs e)
     {
       e.Cancel = true; // Do not allow the form to close. Called to stop exiting with Alt+F4
     }
@@ -530,7 +530,7 @@ namespace ARM360.Extensions.IDA
       
     }
 
-    private void btnPhotos_Click(object sender, EventArgs e)
+    private void LinkPhotosButton_Click(object sender, EventArgs e)
     {
       // The photo form is built even when taking photos is not allowed. Its Photos value is still
       // copied back into txtPhotos without showing it.
@@ -541,7 +541,7 @@ namespace ARM360.Extensions.IDA
       frmPhotoCapture.Dispose();
     }
 
-    private void button1_Click(object sender, System.EventArgs e)
+    private void ViewPhotosButton_Click(object sender, System.EventArgs e)
     {
       if (this.txtPhotos.Text.Trim().Length == 0)
       {
@@ -562,7 +562,7 @@ namespace ARM360.Extensions.IDA
       }
     }
 
-    private void textBox1_LostFocus(object sender, System.EventArgs e)
+    private void FloodLevelTextBox_LostFocus(object sender, System.EventArgs e)
     {
       bool lostFocus = true;
       if (FloodLevelTextBox.Text != "")
@@ -663,10 +663,10 @@ namespace ARM360.Extensions.IDA
     {
       System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(IDAOtherForm));
       this.OK = new System.Windows.Forms.Button();
-      this.Str_label = new System.Windows.Forms.Label();
+      this.DamageLevelLabel = new System.Windows.Forms.Label();
       this.DamageLevelComboBox = new System.Windows.Forms.ComboBox();
       this.FloodLevelTextBox = new System.Windows.Forms.TextBox();
-      this.WaterLevelbl = new System.Windows.Forms.Label();
+      this.DepthLabel = new System.Windows.Forms.Label();
       this.AddressTextBox = new System.Windows.Forms.TextBox();
       this.label13 = new System.Windows.Forms.Label();
       this.StructureNameTextBox = new System.Windows.Forms.TextBox();
@@ -677,12 +677,12 @@ namespace ARM360.Extensions.IDA
       this.LinkPhotosButton = new System.Windows.Forms.Button();
       this.UseTypeComboBox = new System.Windows.Forms.ComboBox();
       this.label3 = new System.Windows.Forms.Label();
-      this.button1 = new System.Windows.Forms.Button();
+      this.ViewPhotosButton = new System.Windows.Forms.Button();
       this.StatusComboBox = new System.Windows.Forms.ComboBox();
       this.Status_label = new System.Windows.Forms.Label();
       this.CommentsTextBox = new System.Windows.Forms.TextBox();
       this.FloodDamageComboBox = new System.Windows.Forms.ComboBox();
-      this.label5 = new System.Windows.Forms.Label();
+      this.FloodDamageLabel = new System.Windows.Forms.Label();
       this.eventTypeDescriptionComboBox = new System.Windows.Forms.ComboBox();
       this.eventTypeDescriptionLabel = new System.Windows.Forms.Label();
       this.SuspendLayout();
@@ -698,16 +698,16 @@ namespace ARM360.Extensions.IDA
       this.OK.UseVisualStyleBackColor = true;
       this.OK.Click += new System.EventHandler(this.OK_Click);
       // 
-      // Str_label
+      // DamageLevelLabel
       // 
-      this.Str_label.AutoSize = true;
-      this.Str_label.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-      this.Str_label.ForeColor = System.Drawing.Color.White;
-      this.Str_label.Location = new System.Drawing.Point(9, 199);
-      this.Str_label.Name = "Str_label";
-      this.Str_label.Size = new System.Drawing.Size(115, 20);
-      this.Str_label.TabIndex = 94;
-      this.Str_label.Text = "Damage Level:";
+      this.DamageLevelLabel.AutoSize = true;
+      this.DamageLevelLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      this.DamageLevelLabel.ForeColor = System.Drawing.Color.White;
+      this.DamageLevelLabel.Location = new System.Drawing.Point(9, 199);
+      this.DamageLevelLabel.Name = "DamageLevelLabel";
+      this.DamageLevelLabel.Size = new System.Drawing.Size(115, 20);
+      this.DamageLevelLabel.TabIndex = 94;
+      this.DamageLevelLabel.Text = "Damage Level:";
       // 
       // DamageLevelComboBox
       // 
@@ -726,18 +726,18 @@ namespace ARM360.Extensions.IDA
       this.FloodLevelTextBox.Name = "FloodLevelTextBox";
       this.FloodLevelTextBox.Size = new System.Drawing.Size(43, 26);
       this.FloodLevelTextBox.TabIndex = 7;
-      this.FloodLevelTextBox.LostFocus += new System.EventHandler(this.textBox1_LostFocus);
+      this.FloodLevelTextBox.LostFocus += new System.EventHandler(this.FloodLevelTextBox_LostFocus);
       // 
-      // WaterLevelbl
+      // DepthLabel
       // 
-      this.WaterLevelbl.AutoSize = true;
-      this.WaterLevelbl.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-      this.WaterLevelbl.ForeColor = System.Drawing.Color.White;
-      this.WaterLevelbl.Location = new System.Drawing.Point(337, 245);
-      this.WaterLevelbl.Name = "WaterLevelbl";
-      this.WaterLevelbl.Size = new System.Drawing.Size(84, 20);
-      this.WaterLevelbl.TabIndex = 6;
-      this.WaterLevelbl.Text = "Depth (m):";
+      this.DepthLabel.AutoSize = true;
+      this.DepthLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      this.DepthLabel.ForeColor = System.Drawing.Color.White;
+      this.DepthLabel.Location = new System.Drawing.Point(337, 245);
+      this.DepthLabel.Name = "DepthLabel";
+      this.DepthLabel.Size = new System.Drawing.Size(84, 20);
+      this.DepthLabel.TabIndex = 6;
+      this.DepthLabel.Text = "Depth (m):";
       // 
       // AddressTextBox
       // 
@@ -825,7 +825,7 @@ namespace ARM360.Extensions.IDA
       this.LinkPhotosButton.TabIndex = 8;
       this.LinkPhotosButton.Text = "Link Photos";
       this.LinkPhotosButton.UseVisualStyleBackColor = true;
-      this.LinkPhotosButton.Click += new System.EventHandler(this.btnPhotos_Click);
+      this.LinkPhotosButton.Click += new System.EventHandler(this.LinkPhotosButton_Click);
       // 
       // UseTypeComboBox
       // 
@@ -848,16 +848,16 @@ namespace ARM360.Extensions.IDA
       this.label3.TabIndex = 112;
       this.label3.Text = "Use Type:";
       // 
-      // button1
+      // ViewPhotosButton
       // 
-      this.button1.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-      this.button1.Location = new System.Drawing.Point(358, 346);
-      this.button1.Name = "button1";
-      this.button1.Size = new System.Drawing.Size(114, 44);
-      this.button1.TabIndex = 9;
-      this.button1.Text = "View Photos";
-      this.button1.UseVisualStyleBackColor = true;
-      this.button1.Click += new System.EventHandler(this.button1_Click);
+      this.ViewPhotosButton.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      this.ViewPhotosButton.Location = new System.Drawing.Point(358, 346);
+      this.ViewPhotosButton.Name = "ViewPhotosButton";
+      this.ViewPhotosButton.Size = new System.Drawing.Size(114, 44);
+      this.ViewPhotosButton.TabIndex = 9;
+      this.ViewPhotosButton.Text = "View Photos";
+      this.ViewPhotosButton.UseVisualStyleBackColor = true;
+      this.ViewPhotosButton.Click += new System.EventHandler(this.ViewPhotosButton_Click);
       // 
       // StatusComboBox
       // 
@@ -900,16 +900,16 @@ namespace ARM360.Extensions.IDA
       this.FloodDamageComboBox.Size = new System.Drawing.Size(176, 28);
       this.FloodDamageComboBox.TabIndex = 7;
       // 
-      // label5
+      // FloodDamageLabel
       // 
-      this.label5.AutoSize = true;
-      this.label5.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-      this.label5.ForeColor = System.Drawing.Color.White;
-      this.label5.Location = new System.Drawing.Point(9, 245);
-      this.label5.Name = "label5";
-      this.label5.Size = new System.Drawing.Size(118, 20);
-      this.label5.TabIndex = 134;
-      this.label5.Text = "Flood Damage:";
+      this.FloodDamageLabel.AutoSize = true;
+      this.FloodDamageLabel.Font = new System.Drawing.Font("Microsoft Sans Serif", 12F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+      this.FloodDamageLabel.ForeColor = System.Drawing.Color.White;
+      this.FloodDamageLabel.Location = new System.Drawing.Point(9, 245);
+      this.FloodDamageLabel.Name = "FloodDamageLabel";
+      this.FloodDamageLabel.Size = new System.Drawing.Size(118, 20);
+      this.FloodDamageLabel.TabIndex = 134;
+      this.FloodDamageLabel.Text = "Flood Damage:";
       // 
       // eventTypeDescriptionComboBox
       // 
@@ -941,10 +941,10 @@ namespace ARM360.Extensions.IDA
       this.Controls.Add(this.eventTypeDescriptionComboBox);
       this.Controls.Add(this.eventTypeDescriptionLabel);
       this.Controls.Add(this.FloodDamageComboBox);
-      this.Controls.Add(this.label5);
+      this.Controls.Add(this.FloodDamageLabel);
       this.Controls.Add(this.StatusComboBox);
       this.Controls.Add(this.Status_label);
-      this.Controls.Add(this.button1);
+      this.Controls.Add(this.ViewPhotosButton);
       this.Controls.Add(this.label3);
       this.Controls.Add(this.UseTypeComboBox);
       this.Controls.Add(this.LinkPhotosButton);
@@ -956,10 +956,10 @@ namespace ARM360.Extensions.IDA
       this.Controls.Add(this.label13);
       this.Controls.Add(this.StructureNameTextBox);
       this.Controls.Add(this.label14);
-      this.Controls.Add(this.WaterLevelbl);
+      this.Controls.Add(this.DepthLabel);
       this.Controls.Add(this.FloodLevelTextBox);
       this.Controls.Add(this.DamageLevelComboBox);
-      this.Controls.Add(this.Str_label);
+      this.Controls.Add(this.DamageLevelLabel);
       this.Controls.Add(this.OK);
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
       this.Icon = ((System.Drawing.Icon)(resources.GetObject("$this.Icon")));
@@ -967,7 +967,7 @@ namespace ARM360.Extensions.IDA
       this.Name = "IDAOtherForm";
       this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
       this.Text = "Other IIA";
-      this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Formm_FormClosing);
+      this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.IDAOtherForm_FormClosing);
       this.Load += new System.EventHandler(this.IDAOtherForm_Load);
       this.ResumeLayout(false);
       this.PerformLayout();

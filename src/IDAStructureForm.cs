@@ -298,7 +298,7 @@ namespace ARM360.Extensions.IDA
     /// <summary>
     /// Cancels every close request, including Alt+F4, so the form can only be hidden.
     /// </summary>
-    private void Form_FormClosing(object sender, FormClosingEventArgs e)
+    private void IDAStructureForm_FormClosing(object sender, FormClosingEventArgs e)
     {
       e.Cancel = true;
     }
@@ -599,7 +599,7 @@ namespace ARM360.Extensions.IDA
       this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;
       this.MaximizeBox = false;
       this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
-      this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.Form_FormClosing);
+      this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.IDAStructureForm_FormClosing);
       this.Load += new System.EventHandler(this.IDAStructureForm_Load);
       this.ResumeLayout(false);
       this.PerformLayout();

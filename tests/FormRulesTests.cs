@@ -94,7 +94,7 @@ namespace ARM360.Extensions.IDA.Tests
             string shown = null, enabled = null, closed = null, refused = null, accepted = null;
             var log = Show(form, f =>
             {
-                shown = f.Text + " " + Find(f, "WaterLevelbl").Text + " " +
+                shown = f.Text + " " + Find(f, "DepthLabel").Text + " " +
                     Flags(c => c.Visible, f.FloodDamageComboBox, f.FloodLevelTextBox, f.eventTypeDescriptionComboBox);
                 // Address is "not editable"; Owner and UseType are not; photos are off under DEMO.
                 enabled = Flags(c => c.Enabled, f.AddressTextBox, f.StructureNameTextBox, f.UseTypeComboBox,
@@ -125,7 +125,7 @@ namespace ARM360.Extensions.IDA.Tests
             string floodShown = null, badDepth = null, accepted = null;
             var floodLog = Show(flood, f =>
             {
-                floodShown = f.Text + " " + Find(f, "WaterLevelbl").Text + " " +
+                floodShown = f.Text + " " + Find(f, "DepthLabel").Text + " " +
                     Flags(c => c.Visible, f.FloodDamageComboBox, f.FloodLevelTextBox, f.eventTypeDescriptionComboBox);
                 f.StatusComboBox.SelectedIndex = 0;
                 f.UseTypeComboBox.SelectedIndex = 0;
@@ -151,7 +151,7 @@ namespace ARM360.Extensions.IDA.Tests
             {
                 fireShown = Find(f, "eventTypeDescriptionLabel").Text + " " +
                     string.Join(",", f.eventTypeDescriptionComboBox.Items.Cast<object>()) + " " +
-                    Flags(c => c.Visible, f.FloodDamageComboBox, f.FloodLevelTextBox, Find(f, "WaterLevelbl"),
+                    Flags(c => c.Visible, f.FloodDamageComboBox, f.FloodLevelTextBox, Find(f, "DepthLabel"),
                         f.eventTypeDescriptionComboBox, Find(f, "eventTypeDescriptionLabel"));
                 f.StatusComboBox.SelectedIndex = 0;
                 f.UseTypeComboBox.SelectedIndex = 0;
