@@ -56,7 +56,6 @@ namespace ARM360.Extensions.IDA
     public int return_val = 0; // Signal back that the user has canceled the IDA Sccreen
     private string _regionalSetting; 
     private bool _allowTakingPhotos = true;
-    private ESRI.ArcGIS.Mobile.FeatureCaching.FeatureSource _ftrLayer = null;
 		private ESRI.ArcGIS.Mobile.FeatureCaching.FeatureSource _layer;
     private ESRI.ArcGIS.Mobile.FeatureCaching.FeatureDataRow _feature = null;
     private System.Windows.Forms.Button OK;
@@ -462,9 +461,7 @@ namespace ARM360.Extensions.IDA
         {
           // The same check as the depth box's focus check: "12" and "2.5" pass, while "-1" and
           // "1.2.3" fail and the form stays open.
-          string level = FloodLevelTextBox.Text;
-          bool n = CheckDouble(level);
-          if (!n)
+          if (!CheckDouble(FloodLevelTextBox.Text))
           {
             status = 1;
             MessageBox.Show("Water level must be a number", "Error",
@@ -633,7 +630,6 @@ namespace ARM360.Extensions.IDA
         // "." alone passes the character checks but fails here.
         if (!double.TryParse(tmp, out num))
           r_value = false;
-        double r_num = System.Convert.ToDouble(num);
       }
       return r_value;
     }

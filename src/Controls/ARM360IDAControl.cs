@@ -80,9 +80,7 @@ namespace ARM360.Extensions.IDA.Controls
             // Photos are allowed when the "Allow Taking Photos" setting is empty or equals "yes"
             // (ignoring case and surrounding spaces), and refused for any other non-empty value.
             // For example "Yes " allows, "" allows, and "no" or "off" refuses.
-            _allowTakingPhotos = !(!ApplicationConfiguration.GetStringProperty("Allow Taking Photos").ToLower().Trim().Equals("yes") && !string.IsNullOrEmpty(ApplicationConfiguration.GetStringProperty("Allow Taking Photos")))
-                                     ? true
-                                     : string.IsNullOrEmpty(ApplicationConfiguration.GetStringProperty("Allow Taking Photos"));
+            _allowTakingPhotos = ApplicationConfiguration.GetStringProperty("Allow Taking Photos").ToLower().Trim().Equals("yes") || string.IsNullOrEmpty(ApplicationConfiguration.GetStringProperty("Allow Taking Photos"));
         }
 
         #endregion
@@ -414,12 +412,12 @@ namespace ARM360.Extensions.IDA.Controls
 
                 System.Reflection.Assembly execAssembly = System.Reflection.Assembly.GetExecutingAssembly();
                 string assemblyVersion = execAssembly.GetName().Version.ToString();
-                string[] assVarr = assemblyVersion.Split('.');
-                string extVersion = assVarr[0] + "." + assVarr[1];
+                string[] assemblyVersionParts = assemblyVersion.Split('.');
+                string extVersion = assemblyVersionParts[0] + "." + assemblyVersionParts[1];
                 object configVersion = extConfig.ExtensionInfo.Version;
                 if (configVersion == null) return extConfig;
-                string[] cfgVarr = configVersion.ToString().Split('.');
-                configVersion = cfgVarr[0] + "." + cfgVarr[1];
+                string[] configVersionParts = configVersion.ToString().Split('.');
+                configVersion = configVersionParts[0] + "." + configVersionParts[1];
                 if (extVersion != configVersion.ToString())
                 {
                     if (showMessage)
@@ -450,14 +448,14 @@ namespace ARM360.Extensions.IDA.Controls
 
                 System.Reflection.Assembly execAssembly = System.Reflection.Assembly.GetExecutingAssembly();
                 string assemblyVersion = execAssembly.GetName().Version.ToString();
-                string[] assVarr = assemblyVersion.Split('.');
-                string extVersion = assVarr[0] + "." + assVarr[1];
+                string[] assemblyVersionParts = assemblyVersion.Split('.');
+                string extVersion = assemblyVersionParts[0] + "." + assemblyVersionParts[1];
                 object configVersion = extConfig.ExtensionInfo.Version;
                 // Same major.minor comparison as Configuration, applied to the application-wide
                 // file. It shares the same one-time showMessage flag.
                 if (configVersion == null) return extConfig;
-                string[] cfgVarr = configVersion.ToString().Split('.');
-                configVersion = cfgVarr[0] + "." + cfgVarr[1];
+                string[] configVersionParts = configVersion.ToString().Split('.');
+                configVersion = configVersionParts[0] + "." + configVersionParts[1];
                 if (extVersion != configVersion.ToString())
                 {
                     if (showMessage)
@@ -1398,7 +1396,6 @@ namespace ARM360.Extensions.IDA.Controls
         {
             string status = "";
             string abbrev = "";
-            string addition = "";
             string improvedValue = "";
             double multiplier = 0;
             improvedValue = _configurationHelper.GetRowValue(dr, Configuration.GetStringProperty(IDAResidentialLayerName), InitialDamageToHousingLayerDetails.ImprovedValueFieldName).ToString();
@@ -1561,9 +1558,6 @@ namespace ARM360.Extensions.IDA.Controls
             idaform.Layer = (dr as ESRI.ArcGIS.Mobile.FeatureCaching.FeatureDataRow).FeatureSource;
             idaform.LoadDomains();
             var ftrDataRow = dr as ESRI.ArcGIS.Mobile.FeatureCaching.FeatureDataRow;
-            string status = "";
-            string abbrev = "";
-            string improvedValue = "";
             try
             {
                 ARM360.Core.DomainHelpersClass.SetDomainValue(idaform.StatusComboBox, _configurationHelper.GetRowValue(ftrDataRow, Configuration.GetStringProperty(IDACommercialLayerName), InitialDamageToBusinessLayerDetails.StatusFieldName).ToString());
@@ -1582,7 +1576,6 @@ namespace ARM360.Extensions.IDA.Controls
                 if (!ftrDataRow[InitialDamageToBusinessLayerDetails.FloodDepthFieldName].Equals(0)) idaform.FloodLevelTextBox.Text = (_configurationHelper.GetRowValue(ftrDataRow, Configuration.GetStringProperty(IDACommercialLayerName), InitialDamageToBusinessLayerDetails.FloodDepthFieldName)).ToString();
                 idaform.CommentsTextBox.Text = _configurationHelper.GetRowValue(ftrDataRow, Configuration.GetStringProperty(IDACommercialLayerName), InitialDamageToBusinessLayerDetails.CommentsFieldName).ToString();
                 idaform.txtPhotos.Text = _configurationHelper.GetRowValue(ftrDataRow, Configuration.GetStringProperty(IDACommercialLayerName), InitialDamageToBusinessLayerDetails.PhotoNamesFieldName).ToString();
-                improvedValue = _configurationHelper.GetRowValue(ftrDataRow, Configuration.GetStringProperty(IDACommercialLayerName), InitialDamageToBusinessLayerDetails.ImprovedValueFieldName).ToString();
                 idaform.ShowDialog(this);
                 if (idaform.return_value == 1)
                 {
@@ -1770,12 +1763,9 @@ namespace ARM360.Extensions.IDA.Controls
                 {
                     // Convert.ToInt32 throws when "Search Tolerance" is not numeric. Unlike
                     // InitiateAddIDAFeature, there is no fallback here.
-                    double searchVal = _map.ToMap(Convert.ToInt32(ApplicationConfiguration.GetStringProperty("Search Tolerance")));
-                    ESRI.ArcGIS.Mobile.Geometries.Point p = (ESRI.ArcGIS.Mobile.Geometries.Point)geom;
-                    ESRI.ArcGIS.Mobile.Geometries.Coordinate pC = p.Coordinate;
                     // A point is buffered by the tolerance, and the query returns features whose
                     // relationship to the buffer is Contains.
-                    filter = new ESRI.ArcGIS.Mobile.FeatureCaching.QueryFilter(((ESRI.ArcGIS.Mobile.Geometries.Geometry)p).BufferGeometry(Convert.ToInt32(ApplicationConfiguration.GetStringProperty("Search Tolerance"))), ESRI.ArcGIS.Mobile.Geometries.GeometricRelationshipType.Contains);
+                    filter = new ESRI.ArcGIS.Mobile.FeatureCaching.QueryFilter(geom.BufferGeometry(Convert.ToInt32(ApplicationConfiguration.GetStringProperty("Search Tolerance"))), ESRI.ArcGIS.Mobile.Geometries.GeometricRelationshipType.Contains);
                 }
                 else
                 {

@@ -56,9 +56,6 @@ namespace ESRI.ArcGIS.Mobile.WinForms
         public MapAction MapAction { get; set; }
         public List<MapGraphicLayer> MapGraphicLayers { get { return _graphicLayers; } }
 
-        /// <summary>A distance in pixels as a map distance.</summary>
-        public double ToMap(int pixels) { return pixels; }
-
         public Coordinate ToMap(System.Drawing.Point pixel) { return new Coordinate(pixel.X, pixel.Y); }
 
         protected override void OnMouseClick(MouseEventArgs e)
