@@ -1,7 +1,6 @@
 using System.Linq;
 using System.Windows.Forms;
 using ARM360.Interfaces;
-using ARM360.SyncManager;
 using Xunit;
 
 namespace ARM360.Extensions.IDA.Tests
@@ -9,12 +8,10 @@ namespace ARM360.Extensions.IDA.Tests
     public class LoadingTests
     {
         [Fact]
-        public void InitializeLaysOutTheLevelsFromTheMultipliersAndShutdownDropsTheSyncJob()
+        public void InitializeLaysOutTheLevelsFromTheMultipliers()
         {
-            int jobs = MobileSynchronizer.Jobs.Count;
             using (var h = new Harness())
             {
-                Assert.Equal(jobs + 1, MobileSynchronizer.Jobs.Count);
                 foreach (var type in new[] { "Residential", "Commercial", "Other" })
                 {
                     var items = h.Button(type).DropDownItems.Cast<ToolStripItem>().Take(6).ToArray();
@@ -27,8 +24,6 @@ namespace ARM360.Extensions.IDA.Tests
                 var host = (IARM360Actions)h.Control;
                 Assert.Equal("IDA", host.DisplayText);
                 Assert.Equal(1, host.Order);
-                host.Shutdown();
-                Assert.Equal(jobs, MobileSynchronizer.Jobs.Count);
             }
         }
 

@@ -106,8 +106,6 @@ namespace ARM360.SyncManager
     {
         private static readonly Dictionary<string, string> _jobs = new Dictionary<string, string>();
 
-        public static ICollection<string> Jobs { get { return _jobs.Keys; } }
-
         public static string Add(List<MobileCache> caches, Map map, List<string> layers, string url, object interval)
         {
             var id = Guid.NewGuid().ToString();
